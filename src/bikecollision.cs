@@ -2,8 +2,9 @@ using UnityEngine;
 using System.Collections;
 
 /// <summary>
-/// Sits on the bike. Each hit on an Enemy or TrafficCar takes 0.2 off the life bar. fillAmount
-/// stays between 0 and 1, so the fifth hit on a full bar lands on 0 and fails the run.
+/// Sits on the bike. Each hit on an Enemy or TrafficCar takes 0.2 off the life bar. Five float
+/// steps of 0.2 leave a remainder just above 0, so under half a hit counts as empty: the fifth hit
+/// on a full bar fails the run.
 /// </summary>
 public class bikecollision : MonoBehaviour {
 	Gameplayer obj;
@@ -29,7 +30,7 @@ public class bikecollision : MonoBehaviour {
 				{
 					obj.life.fillAmount -= 0.2f;
 				}
-				if(obj.life.fillAmount==0)
+				if(obj.life.fillAmount<0.1f)
 				{
 					gameObject.GetComponent<BikeControl> ().activeControl = false;
 					gameObject.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeAll;
@@ -46,7 +47,7 @@ public class bikecollision : MonoBehaviour {
 				{
 					obj.life.fillAmount -= 0.2f;
 				}
-				if(obj.life.fillAmount==0)
+				if(obj.life.fillAmount<0.1f)
 				{
 					gameObject.GetComponent<BikeControl> ().activeControl = false;
 					gameObject.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeAll;

@@ -136,7 +136,7 @@ public class Gameplayer : MonoBehaviour {
 	}
 
 	public IEnumerator success(){
-		Instantiate(particle,bikeposition[0].position,bikeposition[0].rotation);
+		Instantiate(particle,bikeposition[inappurchase.count].position,bikeposition[inappurchase.count].rotation);
 		yield return new WaitForSeconds(1.5f);
 		int scr=PlayerPrefs.GetInt("Totalscore");
 		// The bands do not overlap and scr is read once, so at most one bonus applies. Finishing
