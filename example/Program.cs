@@ -58,7 +58,8 @@ public static class Host
 				Frames(1);
 				break;
 			case "park":
-				Level().bikes[inappurchase.count].SendMessage("OnTriggerEnter", Level().parking.GetComponent<Collider>());
+				Gameplayer g = Level();
+				g.bikes[inappurchase.count].SendMessage("OnTriggerEnter", g.parking.GetComponent<Collider>());
 				Frames(1);
 				break;
 			default:

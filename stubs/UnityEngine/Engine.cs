@@ -18,7 +18,8 @@ namespace UnityEngine
 
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
-			GameObject copy = new GameObject(((GameObject)original).name) { tag = ((GameObject)original).tag };
+			GameObject source = (GameObject)original;
+			GameObject copy = new GameObject(source.name) { tag = source.tag };
 			copy.transform.position = position;
 			copy.transform.rotation = rotation;
 			return copy;
