@@ -151,6 +151,7 @@ public class mainmenu : MonoBehaviour
 	public void Nopressed()
     {
 		OnPlay();
+		Time.timeScale = 1f;
 		exitwind.enabled = false;
 		playbtn.enabled = true;
 		exitbtn.enabled = true;
@@ -177,9 +178,9 @@ public class mainmenu : MonoBehaviour
 	void Update()
 	{
 
-		// while escape is held the rate window is shown and the main buttons are locked, on every
-		// frame the key stays down
-		if (Input.GetKey(KeyCode.Escape))
+		// while escape is held, and on the frame it is let go, the rate window is shown and the main
+		// buttons are locked; letting it go also opens the quit window
+		if (Input.GetKey(KeyCode.Escape) || Input.GetKeyUp(KeyCode.Escape))
 
 		{
 

@@ -57,7 +57,7 @@ public class MenuTests
 	public void QuitWindowStopsTimeAndNoClosesItAndYesQuits()
 	{
 		Assert.Equal("menu: showing [quit window, sound on button], enabled [sound on], sound on, time scale 0", LastLine(Say("menu", "click exit")));
-		Assert.Equal("menu: showing [sound on button], enabled [play, more, rate, exit, sound on], sound on, time scale 0", LastLine(Say("click Nopressed")));
+		Assert.Equal(Main, LastLine(Say("click Nopressed")));
 		Assert.Contains("the game quits", Say("click yespressed"));
 	}
 
@@ -76,8 +76,8 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void HoldingEscapeShowsTheRateWindow()
+	public void EscapeShowsTheRateWindowAndLettingGoOpensTheQuitWindow()
 	{
-		Assert.Equal("menu: showing [rate window, sound on button], enabled [sound on], sound on, time scale 1", LastLine(Say("menu", "escape")));
+		Assert.Equal("menu: showing [rate window, quit window, sound on button], enabled [sound on], sound on, time scale 0", LastLine(Say("menu", "escape")));
 	}
 }
