@@ -212,8 +212,7 @@ public class Gameplayer : MonoBehaviour {
 		{
 			MyTimer-=Time.deltaTime;
 			// Shows whole seconds, floored: 12.7 shows 12.
-			int mins=Mathf.FloorToInt(MyTimer);
-			timeMins.text=mins.ToString();
+			timeMins.text=Mathf.FloorToInt(MyTimer).ToString();
 			
 		}
 		// Anything under 1 s counts as out of time, so the display never stays at 0 while play
